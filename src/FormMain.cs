@@ -1,0 +1,244 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using MaterialSkin;
+using MaterialSkin.Controls;
+using System.Diagnostics;
+using System.Threading;
+
+namespace NMS_Conflict_Checker
+{
+    public partial class FormMain : MaterialForm
+    {
+        bool crash = false;
+        int content = 0;
+
+        public FormMain()
+        {
+            InitializeComponent();
+            MaterialSkinManager manager = MaterialSkinManager.Instance;
+            manager.AddFormToManage(this);
+            manager.Theme = MaterialSkinManager.Themes.LIGHT;
+            manager.ColorScheme = new ColorScheme(Primary.Blue400, Primary.Blue500,
+                                        Primary.Blue500, Accent.LightBlue200,
+                                        TextShade.WHITE);
+        }
+        
+        private void FormMain_Load(object sender, EventArgs e)
+        {
+            labelVersion.Text = "Alpha Version 0.1";
+
+            // An empty setting means no folder has been chosen yet, so the user is asked once and
+            // the choice is saved.
+            if (Properties.Settings.Default["modpath"].ToString() == "")
+            {
+                FolderBrowserDialog folderSelect = new FolderBrowserDialog();
+                folderSelect.Description = "Select the MODS folder you want to validate";
+                folderSelect.ShowNewFolderButton = false;
+
+                if (folderSelect.ShowDialog() == DialogResult.OK)
+                {
+                    Properties.Settings.Default["modpath"] = folderSelect.SelectedPath;
+                    Properties.Settings.Default.Save();
+                }
+                else
+                {
+                    // Marks the start as aborted so FormClosing skips deleting a working folder
+                    // that was never created.
+                    crash = true;
+                    this.Close();
+                    return;
+                }
+            }
+            string modpath = Properties.Settings.Default["modpath"].ToString();
+
+            // The working folder is relative to the current directory, not the executable's
+            // folder.
+            Directory.CreateDirectory("modValidation");
+
+            object objPSArcTool = Properties.Resources.ResourceManager.GetObject("PSArcTool");
+            Byte[] filebyte = (Byte[])objPSArcTool;
+            using (FileStream fs = new FileStream("modValidation\\decompile.exe", FileMode.CreateNew, FileAccess.Write))
+            {
+                fs.Write(filebyte, 0, filebyte.Length);
+                fs.Close();
+                fs.Dispose();
+            }
+
+            string[] pakmssfiles = Directory.GetFiles(modpath, "*.*", SearchOption.AllDirectories);
+
+            foreach (string f in pakmssfiles)
+            {
+                string name = Path.GetFileName(f);
+                listBoxMain.Items.Add(name);
+                // Spaces become underscores in the copy's name. Files with the same name in
+                // different subfolders collide, and File.Copy throws.
+                File.Copy(f, Path.Combine(@"modValidation\", Path.GetFileName(name).Replace(" ", "_")));
+                content = content + 1;
+            }
+
+            // Each mod counts twice on the bar: once when it is extracted and once when its list
+            // is compared.
+            progressBarMain.Maximum = content * 2;
+        }
+
+        private void FormMain_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (crash != true)
+            {
+                Directory.Delete("modValidation", true);
+            }
+            
+        }
+
+        private void buttonCC_Click(object sender, EventArgs e)
+        {
+            buttonCC.Enabled = false;
+            buttonCC.Visible = false;
+            buttonOverlay.Visible = true;
+            // Scans the working folder, which holds the copied mods and the extracted tool; the
+            // loop below skips the tool by the "exe" substring test.
+            string[] mods = Directory.GetFiles("modValidation", "*.*", SearchOption.AllDirectories);
+
+            foreach (var mod in mods)
+            {
+                if (mod.Contains("exe") != true)
+                {
+                    string name = Path.GetFileName(mod);
+                    if (mod.Contains("pak") == true)
+                    {
+                        using (var createTxt = File.CreateText(@"modValidation\" + name + ".txt"))
+                        {
+
+                        };
+                    }                    
+
+                    Process pStart = new Process();
+                    pStart.StartInfo.RedirectStandardOutput = true;
+                    pStart.StartInfo.UseShellExecute = false;
+                    pStart.StartInfo.CreateNoWindow = true;
+                    pStart.StartInfo.FileName = "modValidation\\decompile.exe";
+                    // Quotes are stripped from the path before it is wrapped in quotes, so a stray
+                    // quote cannot split the argument.
+                    pStart.StartInfo.Arguments = "\"" + mod.Replace("\"", "") + "\"";
+                    pStart.Start();
+                    pStart.WaitForExit();
+                    progressBarMain.Value = progressBarMain.Value + 1;
+                    // Waits one second after the tool exits before scanning for its output.
+                    Thread.Sleep(1000);
+
+                    string[] files = Directory.GetFiles("modValidation", "*.*", SearchOption.AllDirectories);
+
+                    foreach (var f in files)
+                    {
+                        // Only extracted game files are listed; paths containing "exe", "pak" or
+                        // "txt" anywhere are treated as tool, archive or list files and skipped.
+                        if (f.Contains("exe") != true && f.Contains("pak") != true && f.Contains("txt") != true)
+                        {
+                            using (StreamWriter w = File.AppendText(@"modValidation\" + name + ".txt"))
+                            {
+                                w.WriteLine(f);
+                                w.Close();
+                            }
+                        }
+                    }
+
+                    // Top-level extraction folders are removed after each mod so the next scan
+                    // lists only that mod's files.
+                    string[] dirs = Directory.GetDirectories("modValidation", "*.*");
+
+                    foreach (var d in dirs)
+                    {
+                        Directory.Delete(d, true);
+                    }
+
+                    // Loose MBIN files left in the root are deleted too; failures are ignored so
+                    // one locked file does not stop the run.
+                    foreach (var f in files)
+                    {
+                        if (f.Contains("MBIN") == true)
+                        {
+                            try
+                            {
+                                File.Delete(f);
+                            }
+                            catch (Exception)
+                            {
+
+                            }
+                        }
+                    }
+                    
+                }
+
+            }
+            Thread.Sleep(1000);
+            // Leaves only the per-mod .txt lists, which the comparison below treats as the
+            // complete set of mods.
+            string[] files2 = Directory.GetFiles("modValidation", "*.*", SearchOption.AllDirectories);
+            foreach (var f in files2)
+            {
+                if (f.Contains("txt") != true)
+                {
+                    File.Delete(f);
+                }                
+            }
+
+            string[] txts = Directory.GetFiles("modValidation", "*.*", SearchOption.AllDirectories);
+
+            foreach (var t in txts)
+            {
+                string line;
+                StreamReader s = new StreamReader(t);
+                while ((line = s.ReadLine()) != null)
+                {
+                    foreach (var t2 in txts)
+                    {
+                        if (t != t2)
+                        {
+                            // Each line is matched as a substring of the whole other list, so a
+                            // path that is a prefix of another path also counts. Each pair is
+                            // reported from both sides, once per shared line.
+                            if (File.ReadAllText(t2).Contains(line) == true)
+                            {
+                                string t3 = t.Replace(@"modValidation\", "");
+                                string t4 = t2.Replace(@"modValidation\", "");
+                                string t5 = t3.Replace(".txt", "");
+                                string t6 = t4.Replace(".txt", "");
+                                listBoxConflict.Items.Add("conflict between: " + t5 + " and " + t6);
+                            }                           
+                        }
+                    }
+                }
+                s.Close();
+                // Each list adds one step here and each tool run adds one above, which matches the
+                // Maximum of content * 2.
+                progressBarMain.Value = progressBarMain.Value + 1;
+            }
+
+            int conflictC = listBoxConflict.Items.Count;
+            if (conflictC == 0)
+            {
+                listBoxConflict.Items.Add("No conflict found");
+            }
+
+        }
+
+        private void materialRaisedButton1_Click(object sender, EventArgs e)
+        {
+            FolderBrowserDialog folderSelect = new FolderBrowserDialog();
+            folderSelect.Description = "Select the MODS folder you want to validate";
+            folderSelect.ShowNewFolderButton = false;
+
+            if (folderSelect.ShowDialog() == DialogResult.OK)
+            {
+                Properties.Settings.Default["modpath"] = folderSelect.SelectedPath;
+                Properties.Settings.Default.Save();
+
+                // The new path is used only by FormMain_Load, so the mod list stays as it is until
+                // the next start.
+                MessageBox.Show("Please reboot the software for these changes to take effect");
+            }
+        }
+    }
+}
