@@ -64,6 +64,11 @@ namespace NMS_Conflict_Checker
                 fs.Close();
                 fs.Dispose();
             }
+            // Mono starts the tool only when it has the execute bit.
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                Process.Start("chmod", "+x modValidation/decompile.exe").WaitForExit();
+            }
 
             string[] pakmssfiles = Directory.GetFiles(modpath, "*.*", SearchOption.AllDirectories);
 
@@ -117,7 +122,7 @@ namespace NMS_Conflict_Checker
                     pStart.StartInfo.RedirectStandardOutput = true;
                     pStart.StartInfo.UseShellExecute = false;
                     pStart.StartInfo.CreateNoWindow = true;
-                    pStart.StartInfo.FileName = "modValidation\\decompile.exe";
+                    pStart.StartInfo.FileName = Path.Combine("modValidation", "decompile.exe");
                     // Quotes are stripped from the path before it is wrapped in quotes, so a stray
                     // quote cannot split the argument.
                     pStart.StartInfo.Arguments = "\"" + mod.Replace("\"", "") + "\"";
@@ -201,8 +206,8 @@ namespace NMS_Conflict_Checker
                             // reported from both sides, once per shared line.
                             if (File.ReadAllText(t2).Contains(line) == true)
                             {
-                                string t3 = t.Replace(@"modValidation\", "");
-                                string t4 = t2.Replace(@"modValidation\", "");
+                                string t3 = Path.GetFileName(t);
+                                string t4 = Path.GetFileName(t2);
                                 string t5 = t3.Replace(".txt", "");
                                 string t6 = t4.Replace(".txt", "");
                                 listBoxConflict.Items.Add("conflict between: " + t5 + " and " + t6);
