@@ -79,10 +79,11 @@ namespace NMS_Conflict_Checker.Tests
         }
 
         [Fact]
-        public void ConflictCheckReportsNoConflictWhenTheModsShareNothing()
+        public void ConflictCheckReportsNoConflictWhenTheModsShareNothingAndSkipsAModThatIsNoArchive()
         {
             WritePak(Path.Combine(mods, "a.pak"), "METADATA/A.MBIN");
             WritePak(Path.Combine(mods, "b.pak"), "METADATA/B.MBIN");
+            File.WriteAllText(Path.Combine(mods, "broken.pak"), "not an archive");
             FormMain form = Start();
 
             ((Button)form.Controls["buttonCC"]).PerformClick();
