@@ -28,9 +28,9 @@ namespace NMS_Conflict_Checker
         {
             labelVersion.Text = "Alpha Version 0.1";
 
-            // An empty setting means no folder has been chosen yet, so the user is asked once and
-            // the choice is saved.
-            if (Properties.Settings.Default["modpath"].ToString() == "")
+            // An empty setting means no folder has been chosen yet, and a saved folder may since have
+            // been moved or deleted; either way the user is asked and the choice is saved.
+            if (Properties.Settings.Default["modpath"].ToString() == "" || Directory.Exists(Properties.Settings.Default["modpath"].ToString()) != true)
             {
                 FolderBrowserDialog folderSelect = new FolderBrowserDialog();
                 folderSelect.Description = "Select the MODS folder you want to validate";
@@ -53,7 +53,11 @@ namespace NMS_Conflict_Checker
             string modpath = Properties.Settings.Default["modpath"].ToString();
 
             // The working folder is relative to the current directory, not the executable's
-            // folder.
+            // folder. One left by a run that was killed is removed first.
+            if (Directory.Exists("modValidation") == true)
+            {
+                Directory.Delete("modValidation", true);
+            }
             Directory.CreateDirectory("modValidation");
 
             object objPSArcTool = Properties.Resources.ResourceManager.GetObject("PSArcTool");
@@ -67,7 +71,10 @@ namespace NMS_Conflict_Checker
             // Mono starts the tool only when it has the execute bit.
             if (Environment.OSVersion.Platform == PlatformID.Unix)
             {
-                Process.Start("chmod", "+x modValidation/decompile.exe").WaitForExit();
+                using (Process chmod = Process.Start("chmod", "+x modValidation/decompile.exe"))
+                {
+                    chmod.WaitForExit();
+                }
             }
 
             string[] pakmssfiles = Directory.GetFiles(modpath, "*.*", SearchOption.AllDirectories);
@@ -76,9 +83,14 @@ namespace NMS_Conflict_Checker
             {
                 string name = Path.GetFileName(f);
                 listBoxMain.Items.Add(name);
-                // Spaces become underscores in the copy's name. Files with the same name in
-                // different subfolders collide, and File.Copy throws.
-                File.Copy(f, Path.Combine(@"modValidation\", Path.GetFileName(name).Replace(" ", "_")));
+                // Spaces become underscores in the copy's name. A copy whose name is taken, by a
+                // file of the same name in another subfolder, gets a leading underscore.
+                string copy = Path.GetFileName(name).Replace(" ", "_");
+                while (File.Exists(Path.Combine("modValidation", copy)) == true)
+                {
+                    copy = "_" + copy;
+                }
+                File.Copy(f, Path.Combine("modValidation", copy));
                 content = content + 1;
             }
 
@@ -127,7 +139,10 @@ namespace NMS_Conflict_Checker
                     // quote cannot split the argument.
                     pStart.StartInfo.Arguments = "\"" + mod.Replace("\"", "") + "\"";
                     pStart.Start();
+                    // The tool's output is read to its end, so that it never blocks on a full pipe.
+                    pStart.StandardOutput.ReadToEnd();
                     pStart.WaitForExit();
+                    pStart.Dispose();
                     progressBarMain.Value = progressBarMain.Value + 1;
                     // Waits one second after the tool exits before scanning for its output.
                     Thread.Sleep(1000);
@@ -199,18 +214,20 @@ namespace NMS_Conflict_Checker
                 {
                     foreach (var t2 in txts)
                     {
-                        if (t != t2)
+                        if (string.CompareOrdinal(t, t2) < 0)
                         {
-                            // Each line is matched as a substring of the whole other list, so a
-                            // path that is a prefix of another path also counts. Each pair is
-                            // reported from both sides, once per shared line.
-                            if (File.ReadAllText(t2).Contains(line) == true)
+                            // Each line is matched against the whole lines of the other list, and
+                            // each pair of mods is reported once.
+                            if (Array.IndexOf(File.ReadAllLines(t2), line) >= 0)
                             {
                                 string t3 = Path.GetFileName(t);
                                 string t4 = Path.GetFileName(t2);
                                 string t5 = t3.Replace(".txt", "");
                                 string t6 = t4.Replace(".txt", "");
-                                listBoxConflict.Items.Add("conflict between: " + t5 + " and " + t6);
+                                if (listBoxConflict.Items.Contains("conflict between: " + t5 + " and " + t6) != true)
+                                {
+                                    listBoxConflict.Items.Add("conflict between: " + t5 + " and " + t6);
+                                }
                             }                           
                         }
                     }

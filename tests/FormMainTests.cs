@@ -51,14 +51,44 @@ namespace NMS_Conflict_Checker.Tests
         {
             File.WriteAllText(Path.Combine(mods, "a.pak"), "a");
             File.WriteAllText(Path.Combine(mods, "my mod.pak"), "b");
+            Directory.CreateDirectory(Path.Combine(mods, "sub"));
+            File.WriteAllText(Path.Combine(mods, "sub", "a.pak"), "c");
+            // A working folder left by a run that was killed.
+            Directory.CreateDirectory("modValidation");
+            File.WriteAllText(Path.Combine("modValidation", "decompile.exe"), "old");
+            File.WriteAllText(Path.Combine("modValidation", "old.pak"), "old");
 
             FormMain form = Start();
 
-            Assert.Equal(new[] { "a.pak", "my mod.pak" }, Items(form, "listBoxMain"));
-            Assert.Equal(new[] { "a.pak", "decompile.exe", "my_mod.pak" },
+            Assert.Equal(new[] { "a.pak", "a.pak", "my mod.pak" }, Items(form, "listBoxMain"));
+            Assert.Equal(new[] { "_a.pak", "a.pak", "decompile.exe", "my_mod.pak" },
                 Directory.GetFiles("modValidation").Select(Path.GetFileName).OrderBy(s => s));
             form.Close();
             Assert.False(Directory.Exists("modValidation"));
+        }
+
+        [Fact]
+        public void StartAsksForTheModsFolderAgainWhenTheSavedOneIsGone()
+        {
+            Properties.Settings.Default.modpath = Path.Combine(root, "gone");
+            var asked = new List<string>();
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (sender, e) =>
+            {
+                foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => !(f is FormMain)).ToList())
+                {
+                    asked.Add(dialog.Text);
+                    dialog.Close();
+                }
+            };
+            timer.Start();
+
+            FormMain form = Start();
+            timer.Dispose();
+
+            Assert.NotEmpty(asked);
+            Assert.False(Directory.Exists("modValidation"));
+            Assert.False(form.Visible);
         }
 
         [Fact]
@@ -71,8 +101,7 @@ namespace NMS_Conflict_Checker.Tests
 
             ((Button)form.Controls["buttonCC"]).PerformClick();
 
-            Assert.Equal(new[] { "conflict between: a.pak and b.pak", "conflict between: b.pak and a.pak" },
-                Items(form, "listBoxConflict"));
+            Assert.Equal(new[] { "conflict between: a.pak and b.pak" }, Items(form, "listBoxConflict"));
             ProgressBar bar = (ProgressBar)form.Controls["progressBarMain"];
             Assert.Equal(bar.Maximum, bar.Value);
             form.Close();
@@ -81,7 +110,8 @@ namespace NMS_Conflict_Checker.Tests
         [Fact]
         public void ConflictCheckReportsNoConflictWhenTheModsShareNothingAndSkipsAModThatIsNoArchive()
         {
-            WritePak(Path.Combine(mods, "a.pak"), "METADATA/A.MBIN");
+            // Enough files that the tool's output outgrows a pipe's buffer.
+            WritePak(Path.Combine(mods, "a.pak"), Enumerable.Range(0, 2000).Select(i => "METADATA/A" + i + ".MBIN").ToArray());
             WritePak(Path.Combine(mods, "b.pak"), "METADATA/B.MBIN");
             File.WriteAllText(Path.Combine(mods, "broken.pak"), "not an archive");
             FormMain form = Start();

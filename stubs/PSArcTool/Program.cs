@@ -1,7 +1,7 @@
 // Stand-in for the archive tool that the program carries as its resource PSArcTool, which can't be had:
 // `decompile.exe "<archive>"` unpacks a PSARC mod archive (.pak) into the archive's own folder, each
 // entry under its inner folders. Input that is not such an archive: one line on standard error, exit
-// code 1, nothing written. At most one line goes to standard output, which the caller never reads.
+// code 1, nothing written. Each unpacked file gets one line on standard output.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -35,8 +35,8 @@ namespace PSArcTool
                 string target = Path.Combine(root, entry.Key);
                 Directory.CreateDirectory(Path.GetDirectoryName(target));
                 File.WriteAllBytes(target, entry.Value);
+                Console.WriteLine("unpacked " + target);
             }
-            Console.WriteLine("unpacked " + entries.Count + " files");
             return 0;
         }
 
