@@ -224,9 +224,10 @@ namespace NMS_Conflict_Checker
                                 string t4 = Path.GetFileName(t2);
                                 string t5 = t3.Replace(".txt", "");
                                 string t6 = t4.Replace(".txt", "");
-                                if (listBoxConflict.Items.Contains("conflict between: " + t5 + " and " + t6) != true)
+                                string conflict = "conflict between: " + t5 + " and " + t6;
+                                if (listBoxConflict.Items.Contains(conflict) != true)
                                 {
-                                    listBoxConflict.Items.Add("conflict between: " + t5 + " and " + t6);
+                                    listBoxConflict.Items.Add(conflict);
                                 }
                             }                           
                         }
