@@ -60,8 +60,7 @@ namespace NMS_Conflict_Checker
             }
             Directory.CreateDirectory("modValidation");
 
-            object objPSArcTool = Properties.Resources.ResourceManager.GetObject("PSArcTool");
-            Byte[] filebyte = (Byte[])objPSArcTool;
+            byte[] filebyte = Properties.Resources.PSArcTool;
             using (FileStream fs = new FileStream("modValidation\\decompile.exe", FileMode.CreateNew, FileAccess.Write))
             {
                 fs.Write(filebyte, 0, filebyte.Length);
