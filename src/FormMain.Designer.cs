@@ -119,7 +119,7 @@ namespace NMS_Conflict_Checker
             this.buttonCMPF.TabIndex = 16;
             this.buttonCMPF.Text = "change mod folder path";
             this.buttonCMPF.UseVisualStyleBackColor = true;
-            this.buttonCMPF.Click += new System.EventHandler(this.materialRaisedButton1_Click);
+            this.buttonCMPF.Click += new System.EventHandler(this.buttonCMPF_Click);
             // 
             // buttonOverlay
             // 

@@ -246,7 +246,7 @@ namespace NMS_Conflict_Checker
 
         }
 
-        private void materialRaisedButton1_Click(object sender, EventArgs e)
+        private void buttonCMPF_Click(object sender, EventArgs e)
         {
             FolderBrowserDialog folderSelect = new FolderBrowserDialog();
             folderSelect.Description = "Select the MODS folder you want to validate";
