@@ -219,11 +219,9 @@ namespace NMS_Conflict_Checker
                             // each pair of mods is reported once.
                             if (Array.IndexOf(File.ReadAllLines(t2), line) >= 0)
                             {
-                                string t3 = Path.GetFileName(t);
-                                string t4 = Path.GetFileName(t2);
-                                string t5 = t3.Replace(".txt", "");
-                                string t6 = t4.Replace(".txt", "");
-                                string conflict = "conflict between: " + t5 + " and " + t6;
+                                string modName = Path.GetFileName(t).Replace(".txt", "");
+                                string otherModName = Path.GetFileName(t2).Replace(".txt", "");
+                                string conflict = "conflict between: " + modName + " and " + otherModName;
                                 if (listBoxConflict.Items.Contains(conflict) != true)
                                 {
                                     listBoxConflict.Items.Add(conflict);
@@ -238,8 +236,7 @@ namespace NMS_Conflict_Checker
                 progressBarMain.Value = progressBarMain.Value + 1;
             }
 
-            int conflictC = listBoxConflict.Items.Count;
-            if (conflictC == 0)
+            if (listBoxConflict.Items.Count == 0)
             {
                 listBoxConflict.Items.Add("No conflict found");
             }
