@@ -10,8 +10,8 @@ namespace NMS_Conflict_Checker
 {
     public partial class FormMain : MaterialForm
     {
-        bool crash = false;
-        int content = 0;
+        bool startAborted = false;
+        int modCount = 0;
 
         public FormMain()
         {
@@ -45,7 +45,7 @@ namespace NMS_Conflict_Checker
                 {
                     // Marks the start as aborted so FormClosing skips deleting a working folder
                     // that was never created.
-                    crash = true;
+                    startAborted = true;
                     this.Close();
                     return;
                 }
@@ -76,9 +76,9 @@ namespace NMS_Conflict_Checker
                 }
             }
 
-            string[] pakmssfiles = Directory.GetFiles(modpath, "*.*", SearchOption.AllDirectories);
+            string[] modFiles = Directory.GetFiles(modpath, "*.*", SearchOption.AllDirectories);
 
-            foreach (string f in pakmssfiles)
+            foreach (string f in modFiles)
             {
                 string name = Path.GetFileName(f);
                 listBoxMain.Items.Add(name);
@@ -90,17 +90,17 @@ namespace NMS_Conflict_Checker
                     copy = "_" + copy;
                 }
                 File.Copy(f, Path.Combine("modValidation", copy));
-                content = content + 1;
+                modCount = modCount + 1;
             }
 
             // Each mod counts twice on the bar: once when it is extracted and once when its list
             // is compared.
-            progressBarMain.Maximum = content * 2;
+            progressBarMain.Maximum = modCount * 2;
         }
 
         private void FormMain_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (crash != true)
+            if (startAborted != true)
             {
                 Directory.Delete("modValidation", true);
             }
@@ -232,7 +232,7 @@ namespace NMS_Conflict_Checker
                 }
                 s.Close();
                 // Each list adds one step here and each tool run adds one above, which matches the
-                // Maximum of content * 2.
+                // Maximum of modCount * 2.
                 progressBarMain.Value = progressBarMain.Value + 1;
             }
 
