@@ -84,7 +84,7 @@ namespace NMS_Conflict_Checker
                 listBoxMain.Items.Add(name);
                 // Spaces become underscores in the copy's name. A copy whose name is taken, by a
                 // file of the same name in another subfolder, gets a leading underscore.
-                string copy = Path.GetFileName(name).Replace(" ", "_");
+                string copy = name.Replace(" ", "_");
                 while (File.Exists(Path.Combine("modValidation", copy)) == true)
                 {
                     copy = "_" + copy;
