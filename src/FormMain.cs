@@ -29,8 +29,8 @@ namespace NMS_Conflict_Checker
             labelVersion.Text = "Alpha Version 0.1";
 
             // An empty setting means no folder has been chosen yet, and a saved folder may since have
-            // been moved or deleted; either way the user is asked and the choice is saved.
-            if (Properties.Settings.Default["modpath"].ToString() == "" || Directory.Exists(Properties.Settings.Default["modpath"].ToString()) != true)
+            // been moved or deleted; neither exists, so either way the user is asked and the choice is saved.
+            if (Directory.Exists(Properties.Settings.Default["modpath"].ToString()) != true)
             {
                 FolderBrowserDialog folderSelect = new FolderBrowserDialog();
                 folderSelect.Description = "Select the MODS folder you want to validate";
